@@ -19,7 +19,7 @@ namespace System.Data.OleDb
     }
 
     /// <summary>
-    /// A value bound to one '?' marker, in the order the parameters were added.
+    /// A value bound to one '?' marker, in the order the parameters were added; the name is not used.
     /// </summary>
     public class OleDbParameter
     {
@@ -27,7 +27,6 @@ namespace System.Data.OleDb
 
         public OleDbParameter(string name, object value)
         {
-            ParameterName = name;
             Value = value;
         }
 
@@ -36,11 +35,8 @@ namespace System.Data.OleDb
         /// </summary>
         public OleDbParameter(string name, OleDbType dbType)
         {
-            ParameterName = name;
             integer = dbType == OleDbType.Integer;
         }
-
-        public string ParameterName { get; set; }
 
         public object Value { get; set; }
 
