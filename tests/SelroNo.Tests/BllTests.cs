@@ -20,9 +20,12 @@ namespace SelroNo.Tests
             File.Copy("shipped.mdb", "App_Data/db1.mdb", true);
         }
 
-        static private object[] Values(DataRow row)
+        /// <summary>
+        /// A row's values after its numbered key.
+        /// </summary>
+        static private object[] Values(object[] items)
         {
-            return row.ItemArray.Skip(1).ToArray();
+            return items.Skip(1).ToArray();
         }
 
         [Fact]
@@ -32,8 +35,8 @@ namespace SelroNo.Tests
             Assert.Equal(1, A_AllBLL.add("000001", "Ping An", "200", "12", "13", "11", "2026-12-02"));
 
             DataTable all = A_AllBLL.select();
-            Assert.Equal(new object[] { "600000", "Pudong", "100", "10.5", "11.2", "9.8", "2026-12-01", "0" }, Values(all.Rows[0]));
-            Assert.Equal(new object[] { "000001", "Ping An", "200", "12", "13", "11", "2026-12-02", "0" }, Values(all.Rows[1]));
+            Assert.Equal(new object[] { "600000", "Pudong", "100", "10.5", "11.2", "9.8", "2026-12-01", "0" }, Values(all.Rows[0].ItemArray));
+            Assert.Equal(new object[] { "000001", "Ping An", "200", "12", "13", "11", "2026-12-02", "0" }, Values(all.Rows[1].ItemArray));
 
             Assert.Equal(1, A_AllBLL.del(Convert.ToInt32(all.Rows[0]["A_ID"])));
             Assert.Equal("000001", Assert.Single(A_AllBLL.select().Rows.Cast<DataRow>())["code"]);
@@ -48,7 +51,7 @@ namespace SelroNo.Tests
 
             object[] entry = A_AllBLL.selectByCode("600000");
 
-            Assert.Equal(new object[] { "600000", "First", "1", "1", "1", "1", "d", "0" }, entry.Skip(1).ToArray());
+            Assert.Equal(new object[] { "600000", "First", "1", "1", "1", "1", "d", "0" }, Values(entry));
         }
 
         [Fact]
@@ -59,12 +62,12 @@ namespace SelroNo.Tests
             string id = A_AllBLL.selectByCode("600000")[0].ToString();
 
             Assert.Equal(1, A_AllBLL.updateType(id, "2"));
-            Assert.Equal(new object[] { "600000", "Pudong", "100", "10.5", "11.2", "9.8", "2026-12-01", "2" }, A_AllBLL.selectByCode("600000").Skip(1).ToArray());
+            Assert.Equal(new object[] { "600000", "Pudong", "100", "10.5", "11.2", "9.8", "2026-12-01", "2" }, Values(A_AllBLL.selectByCode("600000")));
             Assert.Equal("0", A_AllBLL.selectByCode("000001")[8]);
 
             Assert.Equal(1, A_AllBLL.update(id, "600001", "Renamed", "300", "1", "2", "3", "2026-12-03"));
             Assert.Null(A_AllBLL.selectByCode("600000"));
-            Assert.Equal(new object[] { "600001", "Renamed", "300", "1", "2", "3", "2026-12-03", "0" }, A_AllBLL.selectByCode("600001").Skip(1).ToArray());
+            Assert.Equal(new object[] { "600001", "Renamed", "300", "1", "2", "3", "2026-12-03", "0" }, Values(A_AllBLL.selectByCode("600001")));
         }
 
         [Fact]
@@ -78,8 +81,9 @@ namespace SelroNo.Tests
                 insert.ExecuteNonQuery();
             }
 
-            Assert.Equal(new object[] { "A123", "Alpha" }, Values(B_AllBLL.selectAll().Rows[0]));
-            Assert.Equal(2, B_AllBLL.selectAll().Rows.Count);
+            DataTable all = B_AllBLL.selectAll();
+            Assert.Equal(2, all.Rows.Count);
+            Assert.Equal(new object[] { "A123", "Alpha" }, Values(all.Rows[0].ItemArray));
             Assert.Equal("A123", Assert.Single(B_AllBLL.selectByCode("12").Rows.Cast<DataRow>())["code"]);
             Assert.Equal(2, B_AllBLL.selectByCode("").Rows.Count);
         }
@@ -90,7 +94,7 @@ namespace SelroNo.Tests
             Assert.Equal(1, C_FEIBLL.add("alert-bot", "secret"));
 
             object[] account = C_FEIBLL.select();
-            Assert.Equal(new object[] { "alert-bot", "secret" }, account.Skip(1).ToArray());
+            Assert.Equal(new object[] { "alert-bot", "secret" }, Values(account));
 
             Assert.Equal(1, C_FEIBLL.del(account[0].ToString()));
             Assert.Null(C_FEIBLL.select());
@@ -114,7 +118,7 @@ namespace SelroNo.Tests
             Assert.Equal(1, D_CONBLL.add("600000 above 11", "2026-12-13 10:00", "1", "mail"));
 
             DataRow row = Assert.Single(D_CONBLL.select().Rows.Cast<DataRow>());
-            Assert.Equal(new object[] { "600000 above 11", "2026-12-13 10:00", "1", "mail" }, Values(row));
+            Assert.Equal(new object[] { "600000 above 11", "2026-12-13 10:00", "1", "mail" }, Values(row.ItemArray));
 
             Assert.Equal(1, D_CONBLL.del(row["id"].ToString()));
             Assert.Empty(D_CONBLL.select().Rows);
@@ -137,9 +141,9 @@ namespace SelroNo.Tests
             C_FEIBLL.add(null, null);
             D_CONBLL.add(null, null, null, null);
 
-            Assert.Equal(new object[] { "", "", "", "", "", "", "", "0" }, A_AllBLL.selectByCode(null).Skip(1).ToArray());
-            Assert.Equal(new object[] { "", "" }, C_FEIBLL.select().Skip(1).ToArray());
-            Assert.Equal(new object[] { "", "", "", "" }, Values(D_CONBLL.select().Rows[0]));
+            Assert.Equal(new object[] { "", "", "", "", "", "", "", "0" }, Values(A_AllBLL.selectByCode(null)));
+            Assert.Equal(new object[] { "", "" }, Values(C_FEIBLL.select()));
+            Assert.Equal(new object[] { "", "", "", "" }, Values(D_CONBLL.select().Rows[0].ItemArray));
         }
 
         [Fact]
