@@ -32,8 +32,7 @@ namespace SelroNo.BLL
         /// </summary>
         public static object[] selectByCode(string code)
         {
-            DataTable tt = A_AllDAL.selectByCode(code);
-            DataRow[] dr = tt.Select();
+            DataRow[] dr = A_AllDAL.selectByCode(code).Select();
             if (dr.Length > 0)
             {
                 return dr[0].ItemArray;

@@ -14,8 +14,7 @@ namespace SelroNo.BLL
         /// </summary>
         public static object[] select()
         {
-            DataTable tt = C_FEIDAL.select();
-            DataRow[] dr = tt.Select();
+            DataRow[] dr = C_FEIDAL.select().Select();
             if (dr.Length > 0)
             {
                 return dr[0].ItemArray;
@@ -38,8 +37,7 @@ namespace SelroNo.BLL
         /// </summary>
         public static object[] selectMail()
         {
-            DataTable tt = C_FEIDAL.selectMail();
-            DataRow[] dr = tt.Select();
+            DataRow[] dr = C_FEIDAL.selectMail().Select();
             if (dr.Length > 0)
             {
                 return dr[0].ItemArray;

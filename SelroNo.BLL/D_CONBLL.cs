@@ -9,8 +9,7 @@ namespace SelroNo.BLL
     {
         public static DataTable select()
         {
-            DataTable tt = D_CONDAL.select();
-            return tt;
+            return D_CONDAL.select();
         }
 
         /// <summary>

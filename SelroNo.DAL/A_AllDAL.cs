@@ -19,8 +19,7 @@ namespace SelroNo.DAL
         {
             string sql = @"select * from [A_all]";
 
-            DataTable adapter= Access.ExecuteDataTable(sql);
-            return adapter;
+            return Access.ExecuteDataTable(sql);
         }
         /// <summary>
         /// 按指定ID删除商品
@@ -30,8 +29,7 @@ namespace SelroNo.DAL
             // The integer id is concatenated into the SQL text. Because it is an int, only a
             // number can end up in the statement.
             string sql = "DELETE from  [A_all] where [A_ID]="+id;
-            int ok = Access.ExecuteNonQuery(sql);
-            return ok;
+            return Access.ExecuteNonQuery(sql);
         }
 
         /// <summary>
@@ -44,7 +42,7 @@ namespace SelroNo.DAL
             string sql = "insert into [A_all] ([code],[name],[num],[picmai],[picying],[picsun],[datetime],[type]) " +
                 "values (?, ?, ?, ?, ?, ?, ?, '0')";
             // Quantity and date are passed as strings. Null arguments become empty strings.
-            int ok = Access.ExecuteNonQuery(CommandType.Text, sql,
+            return Access.ExecuteNonQuery(CommandType.Text, sql,
                 new OleDbParameter("@code", code ?? ""),
                 new OleDbParameter("@name", name ?? ""),
                 new OleDbParameter("@num", num ?? ""),
@@ -52,7 +50,6 @@ namespace SelroNo.DAL
                 new OleDbParameter("@picying", picying ?? ""),
                 new OleDbParameter("@picsun", picsun ?? ""),
                 new OleDbParameter("@datetime", datetime ?? ""));
-            return ok;
         }
         /// <summary>
         /// 按指定编号查询商品
@@ -63,9 +60,8 @@ namespace SelroNo.DAL
             // for an empty code.
             string sql = @"select * from [A_all] where code = ?";
 
-            DataTable adapter = Access.ExecuteDataTable(CommandType.Text, sql,
+            return Access.ExecuteDataTable(CommandType.Text, sql,
                 new OleDbParameter("@code", code ?? ""));
-            return adapter;
         }
 
         /// <summary>
@@ -85,7 +81,7 @@ namespace SelroNo.DAL
                 "[datetime]=?," +
                 "[type]='0' where [A_ID] =?";
             // The A_ID parameter must stay last, to match the final '?' in the WHERE clause.
-            int ok = Access.ExecuteNonQuery(CommandType.Text, sql,
+            return Access.ExecuteNonQuery(CommandType.Text, sql,
                 new OleDbParameter("@code", code ?? ""),
                 new OleDbParameter("@name", name ?? ""),
                 new OleDbParameter("@num", num ?? ""),
@@ -94,7 +90,6 @@ namespace SelroNo.DAL
                 new OleDbParameter("@picsun", picsun ?? ""),
                 new OleDbParameter("@datetime", datetime ?? ""),
                 new OleDbParameter("@A_ID", OleDbType.Integer) { Value = id });
-            return ok;
         }
         /// <summary>
         /// 修改商品的采购类型
@@ -103,10 +98,9 @@ namespace SelroNo.DAL
         {
             // The order is type first, then A_ID, matching the order of the '?' markers.
             string sql = "update [A_all] set [type] = ? where [A_ID] = ?";
-            int ok = Access.ExecuteNonQuery(CommandType.Text, sql,
+            return Access.ExecuteNonQuery(CommandType.Text, sql,
                 new OleDbParameter("@type", type ?? ""),
                 new OleDbParameter("@A_ID", OleDbType.Integer) { Value = id });
-            return ok;
         }
     }
 }

@@ -18,8 +18,7 @@ namespace SelroNo.DAL
         {
             string sql = @"select * from [B_all]";
 
-            DataTable adapter = Access.ExecuteDataTable(sql);
-            return adapter;
+            return Access.ExecuteDataTable(sql);
         }
         /// <summary>
         /// 按供应商编号查询供应商
@@ -31,9 +30,8 @@ namespace SelroNo.DAL
             string sql = @"select * from [B_all] where [code] like ?";
 
             // A null or empty code becomes "%%", which matches every row.
-            DataTable adapter = Access.ExecuteDataTable(CommandType.Text, sql,
+            return Access.ExecuteDataTable(CommandType.Text, sql,
                 new OleDbParameter("@code", "%" + code + "%"));
-            return adapter;
         }
     }
 }

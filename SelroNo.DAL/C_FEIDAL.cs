@@ -22,8 +22,7 @@ namespace SelroNo.DAL
             // select * returns every column, so callers index the columns by their names in the
             // table.
             string sql = @"select * from [C_fei] ";
-            DataTable adapter = Access.ExecuteDataTable(sql);
-            return adapter;
+            return Access.ExecuteDataTable(sql);
         }
         /// <summary>
         /// 添加费用名称
@@ -34,10 +33,9 @@ namespace SelroNo.DAL
             // in the same order as the column list.
             string sql = "insert into [C_fei] ([F_name],[F_pass]) values (? , ?)";
             // A null argument is stored as an empty string rather than as DBNull.
-            int ok = Access.ExecuteNonQuery(CommandType.Text, sql,
+            return Access.ExecuteNonQuery(CommandType.Text, sql,
                 new OleDbParameter("@F_name", feiname ?? ""),
                 new OleDbParameter("@F_pass", feipass ?? ""));
-            return ok;
         }
         /// <summary>
         /// 删除费用名称
@@ -47,9 +45,8 @@ namespace SelroNo.DAL
             // The id arrives as a string but is bound as an Integer. A value that is not numeric
             // fails when the command runs, not here.
             string sql = "delete from  [C_fei]  where [ID]=?";
-            int ok = Access.ExecuteNonQuery(CommandType.Text, sql,
+            return Access.ExecuteNonQuery(CommandType.Text, sql,
                 new OleDbParameter("@ID", OleDbType.Integer) { Value = id });
-            return ok;
         }
 
         /// <summary>
@@ -60,8 +57,7 @@ namespace SelroNo.DAL
             // Returns every stored address, in the order the database yields them, since there is
             // no ORDER BY.
             string sql = @"select * from [E_mail] ";
-            DataTable adapter = Access.ExecuteDataTable(sql);
-            return adapter;
+            return Access.ExecuteDataTable(sql);
         }
         /// <summary>
         /// 新添加邮箱地址
@@ -71,9 +67,8 @@ namespace SelroNo.DAL
             // A null address is stored as an empty string. Nothing here stops the same address
             // being added twice.
             string sql = "insert into [E_mail] ([mail]) values (?)";
-            int ok = Access.ExecuteNonQuery(CommandType.Text, sql,
+            return Access.ExecuteNonQuery(CommandType.Text, sql,
                 new OleDbParameter("@mail", mail ?? ""));
-            return ok;
         }
         /// <summary>
         /// 删除邮箱地址
@@ -82,9 +77,8 @@ namespace SelroNo.DAL
         {
             // Returns the number of rows deleted, which is 0 when no row has that ID.
             string sql = "delete from  [E_mail]  where [ID]=?";
-            int ok = Access.ExecuteNonQuery(CommandType.Text, sql,
+            return Access.ExecuteNonQuery(CommandType.Text, sql,
                 new OleDbParameter("@ID", OleDbType.Integer) { Value = id });
-            return ok;
         }
     }
 }

@@ -19,8 +19,7 @@ namespace SelroNo.DAL
         static public DataTable select()
         {
             string sql = @"select * from [D_con] ";
-            DataTable datatable = Access.ExecuteDataTable(sql);
-            return datatable;
+            return Access.ExecuteDataTable(sql);
         }
 
         /// <summary>
