@@ -4,8 +4,7 @@ using System.Data.OleDb;
 namespace SelroNo.DAL
 {
     /// <summary>
-    /// Goods table A_all. Each row has a code, name, quantity, three image fields, a date and a
-    /// purchase type.
+    /// Watch list table A_all. Each row has a code, name, quantity, three prices, a date and a type.
     /// </summary>
     public class A_AllDAL
     {
@@ -37,7 +36,7 @@ namespace SelroNo.DAL
         /// </summary>
         static public int add(string code, string name, string num, string picmai, string picying, string picsun, string datetime)
         {
-            // Every new item starts with purchase type '0'. The seven '?' markers bind in order
+            // Every new entry starts with type '0'. The seven '?' markers bind in order
             // from code to datetime.
             string sql = "insert into [A_all] ([code],[name],[num],[picmai],[picying],[picsun],[datetime],[type]) " +
                 "values (?, ?, ?, ?, ?, ?, ?, '0')";
@@ -56,7 +55,7 @@ namespace SelroNo.DAL
         /// </summary>
         static public DataTable selectByCode(string code)
         {
-            // Exact match on code, unlike the LIKE search used for suppliers. A null code searches
+            // Exact match on code, unlike the LIKE search on the code list. A null code searches
             // for an empty code.
             string sql = @"select * from [A_all] where code = ?";
 
@@ -69,7 +68,7 @@ namespace SelroNo.DAL
         /// </summary>
         static public int update(string id,string code, string name, string num, string picmai, string picying, string picsun, string datetime)
         {
-            // Saving an item always resets its type to '0', so any purchase type set by updateType
+            // Saving an entry always resets its type to '0', so any type set by updateType
             // is lost.
             string sql = "update [A_all] " +
                 "set [code] = ?," +

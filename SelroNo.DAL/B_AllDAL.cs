@@ -4,7 +4,7 @@ using System.Data.OleDb;
 namespace SelroNo.DAL
 {
     /// <summary>
-    /// Read-only queries on the supplier table B_all.
+    /// Read-only queries on the code list table B_all.
     /// </summary>
     public class B_AllDAL
     {

@@ -4,8 +4,8 @@ using System.Data.OleDb;
 namespace SelroNo.DAL
 {
     /// <summary>
-    /// Reads and writes the fee-name table C_fei and the notification address table E_mail. All
-    /// members are static, so no instance is needed.
+    /// Reads and writes the messaging account table C_fei and the notification address table
+    /// E_mail. All members are static, so no instance is needed.
     /// </summary>
     public class C_FEIDAL
     {
